@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class Ballo : MonoBehaviour
+{
+    public GameObject Pallo;
+    public void Update()
+    {
+        int dll = 0;
+        Ray ray = camera.ScreenPointToRay(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0));
+        // Looked up every frame, so a respawned Player is picked up.
+        GameObject gob = GameObject.FindWithTag("Player");
+        if (dll == 1)
+        {
+            if (Input.GetMouseButtonDown(0))
+                gob.rigidbody.AddForce(ray.direction * -200);
+        }
+        if (dll == 0)
+        {
+            // While the button is held, the Player is pushed against the cursor ray with force 20
+            // each frame.
+            if (Input.GetMouseButton(0))
+                gob.rigidbody.AddForce(ray.direction * -20);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+[System.Serializable]
+public class enemykiller : MonoBehaviour
+{
+public virtual void OnTriggerEnter (Collider other) {
+	if(other.gameObject.CompareTag("Hit"))
+	{other.SendMessage("Kill"); GameObject g = GameObject.FindWithTag("Player"); g.SendMessage("Jump4");}
+	// The leading slash makes Find match a root object named bat, whatever other is.
+	if(GameObject.Find("/bat"))
+	{other.SendMessage("Kill"); GameObject g = GameObject.FindWithTag("Player"); g.SendMessage("Jump4");}
+}
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class spawn : MonoBehaviour
+{
+	public Transform spawnPoint;
+	public Transform spawnPoint2;
+	public Transform prefab;
+	public int spawned;
+	/// <summary>
+	/// Starts true, but Start clears it through Spawn; killplayer sets it true to trigger a respawn
+	/// at spawnPoint2.
+	/// </summary>
+	[System.NonSerialized]
+	public static bool death=true;
+	
+	public void Start() => Spawn();
+    public void Update()
+	{
+		bool a=true;
+		// Checked every frame; Spawn2 clears the flag, so each death gives one respawn.
+		if (death==a){
+			var disablec = GameObject.Find("Main Camera");
+			disablec.SendMessage("placeholder");
+			Spawn2();
+		}
+	}
+	
+	public void Spawn()
+	{
+		hitcolor.hcoloron=0;
+		playerhealth.phealth = 5;
+		transform.position = spawnPoint.position;
+		Instantiate(prefab, transform.position, transform.rotation);
+		spawned=1;
+		death=false;
+		var disablefollow = GameObject.Find("Main Camera");
+		disablefollow.SendMessage("findtarget");
+	}
+	public void Spawn2()
+	{
+		hitcolor.hcoloron=0;
+		playerhealth.phealth = 5;
+		transform.position = spawnPoint2.position;
+		Instantiate(prefab, transform.position, transform.rotation);
+		spawned=1;
+		death=false;
+		var disablefollow = GameObject.Find("Main Camera");
+		disablefollow.SendMessage("findtarget");
+	}
+}
