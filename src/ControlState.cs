@@ -15,9 +15,3 @@ using UnityEngine;
 		// Waiting for zero fingers on the touchpad
 		WaitingForNoFingers,
 	}
-	
-	public enum Fade
-	{
-		In,
-		Out
-	}
