@@ -46,8 +46,8 @@ public virtual void Update () {
 }
 
 public virtual void Randomize () {
-	// Integer Random.Range excludes 6, so this gives 0 to 5.
-	situation = Random.Range (0, 6);
+	// Integer Random.Range excludes 7, so this gives 0 to 6.
+	situation = Random.Range (0, 7);
 	cooldown = 0;
 	rand = Random.Range(0.9f,1.3f);
 	rand2 = Random.Range(1.05f,1.1f);

@@ -35,6 +35,7 @@ transform.position = transformpoint.position;
 if(other.gameObject.CompareTag("TransformB"))
 {
 GameObject ambient2 = GameObject.Find("ambientsound");
+ambient2.SendMessage("StopA");
 GameObject target2 = GameObject.Find("Main Camera");
 target2.SendMessage("Switch2");
 yield return new WaitForSeconds (1);

@@ -217,8 +217,7 @@ public static class Engine
                     var value = f.GetValue(from);
                     // References into the copied object point at the copy; serializable classes are copied too.
                     if (value != null && map.TryGetValue(value, out var mapped)) value = mapped;
-                    else if (value != null && value.GetType().IsClass && value.GetType().IsDefined(typeof(SerializableAttribute), false)
-                        && !(value is Object) && !(value is Array) && !(value is string))
+                    else if (value != null && Serializable(value.GetType()))
                         value = clone.Invoke(value, null);
                     f.SetValue(to, value);
                 }
@@ -227,6 +226,10 @@ public static class Engine
         foreach (var b in copy.components.OfType<MonoBehaviour>().ToArray()) Awake(b);
         return (Object)map[original];
     }
+
+    /// <summary>A script's own serializable class, which the engine stores by value.</summary>
+    internal static bool Serializable(Type t) => t.IsClass && t.IsDefined(typeof(SerializableAttribute), false)
+        && !typeof(Object).IsAssignableFrom(t) && t.Assembly != typeof(object).Assembly;
 
     internal static void LogError(string message)
     {

@@ -60,8 +60,7 @@ public sealed class GameObject : Object
         var c = (Component)Activator.CreateInstance(type, true);
         // As the engine's serializer does, a null field of a serializable class gets an instance.
         foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
-            if (f.GetValue(c) == null && f.FieldType.IsClass && f.FieldType.IsDefined(typeof(SerializableAttribute), false)
-                && !typeof(Object).IsAssignableFrom(f.FieldType) && !f.IsNotSerialized)
+            if (f.GetValue(c) == null && Engine.Serializable(f.FieldType) && !f.IsDefined(typeof(NonSerializedAttribute), false))
                 f.SetValue(c, Activator.CreateInstance(f.FieldType));
         return Attach(c);
     }
