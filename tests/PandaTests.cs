@@ -4,12 +4,14 @@ using Xunit;
 
 public class PandaTests : Scene
 {
-    [Fact]
-    public void WalksUntilAWallIsWithinReachAndHopsOnTheFloor()
+    [Theory]
+    [InlineData(typeof(Pandamove))]
+    [InlineData(typeof(moveb))]
+    public void WalksUntilAWallIsWithinReachAndHopsOnTheFloor(System.Type controller)
     {
         Box("floor", 0, 0, 20, 1);
         Box("wall", 3, 2, 1, 4);
-        var panda = Panda(0, 1);
+        var panda = Panda(0, 1, controller);
         float highest = 0;
         Input.Press(KeyCode.D);
         for (int i = 0; i < 25; i++) { Engine.Step(); highest = Mathf.Max(highest, panda.transform.position.y); }
@@ -19,6 +21,95 @@ public class PandaTests : Scene
         Assert.InRange(panda.transform.position.x, 2.14f, 2.22f);
         Assert.True(highest > 1.05f);
         Assert.Contains("hop", panda.audio.oneShots.Select(c => c.name));
-        Assert.Empty(Engine.Errors);
+    }
+
+    static float NextHop(MonoBehaviour panda)
+    {
+        for (int i = 0; i < 300 && panda.rigidbody.velocity.y > 0; i++) Engine.Step();
+        for (int i = 0; i < 300 && panda.rigidbody.velocity.y <= 0; i++) Engine.Step();
+        return panda.rigidbody.velocity.y + 9.81f * 0.02f;
+    }
+
+    [Fact]
+    public void HopForceFollowsSpaceAndSurfaceWithItsSound()
+    {
+        var floor = Box("floor", 0, 0, 20, 1);
+        var panda = (Pandamove)Panda(0, 1);
+        Assert.Equal(160 * 0.02f, NextHop(panda), 3);
+        Input.Press(KeyCode.Space);
+        Assert.Equal(480 * 0.02f, NextHop(panda), 3);
+        floor.tag = "bigjump";
+        Assert.Equal(960 * 0.02f, NextHop(panda), 3);
+        Input.Release(KeyCode.Space);
+        Assert.Equal(400 * 0.02f, NextHop(panda), 3);
+        Assert.Equal(new[] { "hop", "bighop", "padhop", "hop" }, panda.audio.oneShots.Select(c => c.name));
+        panda.rigidbody.velocity = Vector3.zero;
+        panda.SendMessage("Jump4");
+        Engine.Step();
+        Assert.Equal(400 * 0.02f, panda.rigidbody.velocity.y + 9.81f * 0.02f, 3);
+    }
+
+    [Fact]
+    public void SideRaysBlockAt035AndClearFrom036()
+    {
+        var panda = Panda(0, 1);
+        panda.rigidbody.useGravity = false;
+        var wall = Box("wall", 0.35f, 1, 0, 4);
+        Engine.Step();
+        Input.Press(KeyCode.D);
+        Engine.Step();
+        Assert.Equal(0, panda.transform.position.x);
+        wall.transform.position = new Vector3(0.355f, 1, 0);
+        Engine.Step();
+        Engine.Step();
+        Assert.Equal(0, panda.transform.position.x);
+        wall.transform.position = new Vector3(0.36f, 1, 0);
+        Engine.Step();
+        Engine.Step();
+        Assert.Equal(0.06f, panda.transform.position.x, 4);
+    }
+
+    [Fact]
+    public void HopsOnlyWithAFootNearTheGroundAndSoundsForPickupsAndHits()
+    {
+        var panda = Panda(0, 1);
+        panda.rigidbody.useGravity = false;
+        Box("post", 0.8f, 1, 1, 4);
+        var ground = Box("ground", 0, -0.1f, 4, 1);
+        Run(0.5f);
+        Assert.Equal(0, panda.rigidbody.velocity.y);
+        ground.transform.position = new Vector3(0, 0, 0);
+        Run(0.3f);
+        Assert.True(panda.rigidbody.velocity.y > 0);
+        var player = panda.gameObject;
+        Enter(player, Box("food", 5, 5, 1, 1, "Collective", true));
+        Enter(player, Box("spikes", 8, 8, 1, 1, "Hit", true));
+        Assert.Equal(new[] { "hop", "Collective", "Hit" }, panda.audio.oneShots.Select(c => c.name));
+    }
+
+    [Theory]
+    [InlineData(typeof(backup), 240)]
+    [InlineData(typeof(backup3), 320)]
+    [InlineData(typeof(backup4), 320)]
+    [InlineData(typeof(backup5), 320)]
+    [InlineData(typeof(backupworking), 320)]
+    [InlineData(typeof(player), 240)]
+    public void EarlierVersionsWalljumpOnlyWithAFullCooldown(System.Type version, float force)
+    {
+        var panda = Walker();
+        panda.AddComponent<ConstantForce>();
+        panda.AddComponent(version);
+        Run(1);
+        Tap(KeyCode.Space);
+        Engine.Step();
+        Assert.Equal(0, panda.rigidbody.velocity.y);
+        Run(0.2f);
+        Tap(KeyCode.Space);
+        Engine.Step();
+        Assert.Equal(force * 0.02f, panda.rigidbody.velocity.y, 3);
+        if (version != typeof(player)) return;
+        Input.Press(KeyCode.M);
+        Run(0.5f);
+        Assert.Equal(52, panda.transform.position.x, 1);
     }
 }

@@ -36,6 +36,5 @@ public class RespawnTests : Scene
         Assert.Equal(5, playerhealth.phealth);
         Assert.Equal(5, camera.transform.position.x, 3);
         Assert.Equal(-10, camera.transform.position.z);
-        Assert.Empty(Engine.Errors);
     }
 }

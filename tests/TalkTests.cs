@@ -3,21 +3,6 @@ using Xunit;
 
 public class TalkTests : Scene
 {
-    static GameObject Walker()
-    {
-        var player = Box("player", 10, 0, 1, 1, "Player");
-        player.AddComponent<Rigidbody>().useGravity = false;
-        return player;
-    }
-
-    static void Enter(GameObject player, GameObject zone)
-    {
-        player.transform.position = zone.transform.position;
-        Engine.Step();
-        player.transform.position = new Vector3(10, 0, 0);
-        Engine.Step();
-    }
-
     [Fact]
     public void FrogGivesItsThreeHintsInTurnAndSavesTheCount()
     {
@@ -38,12 +23,10 @@ public class TalkTests : Scene
         Enter(player, zone);
         Assert.Equal("collect the food", text.text);
         Assert.Equal(3, PlayerPrefs.GetInt("frogtalksave"));
-        Assert.Empty(Engine.Errors);
     }
 
     static (GameObject player, AudioSource ambient, AudioSource music) Zones(System.Collections.Generic.List<string> loaded)
     {
-        Engine.SetLevels(new[] { "Level1", "menu", "Level2" }, loaded.Add);
         var ambient = new GameObject("ambientsound");
         var ambientSound = ambient.AddComponent<AudioSource>();
         ambient.AddComponent<playambient>();
@@ -65,7 +48,7 @@ public class TalkTests : Scene
     [Fact]
     public void TravelZonesSwitchMusicAndAmbientAndMoveOrLoad()
     {
-        var loaded = new System.Collections.Generic.List<string>();
+        var loaded = Levels();
         var (player, ambient, music) = Zones(loaded);
         Enter(player, GameObject.Find("zoneT"));
         Assert.True(ambient.isPlaying);
@@ -94,6 +77,5 @@ public class TalkTests : Scene
         Run(1.1f);
         Assert.Equal(new[] { "Level2" }, loaded);
         Assert.Equal(2, Application.loadedLevel);
-        Assert.Empty(Engine.Errors);
     }
 }

@@ -53,7 +53,7 @@ public sealed class GameObject : Object
 
     public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
-    Component AddComponent(Type type)
+    public Component AddComponent(Type type)
     {
         foreach (RequireComponent need in type.GetCustomAttributes(typeof(RequireComponent), true))
             if (GetComponent(need.type) == null) AddComponent(need.type);
