@@ -17,7 +17,6 @@ public class Object
     public static implicit operator bool(Object o) => Alive(o);
     public static bool operator ==(Object a, Object b) => Alive(a) || Alive(b) ? ReferenceEquals(a, b) : true;
     public static bool operator !=(Object a, Object b) => !(a == b);
-    public override string ToString() => name;
 
     public static void Destroy(Object obj, float t = 0) => Engine.Destroy(obj, t);
     public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, position, rotation);
@@ -48,7 +47,6 @@ public sealed class GameObject : Object
         return c;
     }
 
-    public bool activeSelf => active;
     public void SetActive(bool value) => active = value;
 
     public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
@@ -95,16 +93,12 @@ public class Component : Object
     public GameObject gameObject => go;
     public Transform transform => go.transform;
     public override string name { get => go.name; set => go.name = value; }
-    public string tag { get => go.tag; set => go.tag = value; }
-    public bool CompareTag(string tag) => go.CompareTag(tag);
     public Component GetComponent(Type type) => go.GetComponent(type);
     public T GetComponent<T>() where T : Component => go.GetComponent<T>();
     public Component[] GetComponentsInChildren(Type type) => go.GetComponentsInChildren(type);
     public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
         go.SendMessage(methodName, value, options);
     public void SendMessage(string methodName, SendMessageOptions options) => go.SendMessage(methodName, options);
-    public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
-        go.BroadcastMessage(methodName, value, options);
 
     public Rigidbody rigidbody => GetComponent<Rigidbody>();
     public AudioSource audio => GetComponent<AudioSource>();
@@ -130,7 +124,6 @@ public class Transform : Component
 {
     public Vector3 position;
     public Quaternion rotation = Quaternion.identity;
-    public Vector3 forward => rotation * Vector3.forward;
     public void Rotate(float x, float y, float z) => rotation = rotation * Quaternion.Euler(x, y, z);
     public void Translate(float x, float y, float z) => position += rotation * new Vector3(x, y, z);
     public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
