@@ -25,10 +25,11 @@ public class babytext : MonoBehaviour
 
     public virtual IEnumerator DOT2()
     {
-        // Counter makes the reaction happen only once; a second entry during the 2 second wait
-        // still runs it again, because counter changes after the wait.
+        // Counter makes the reaction happen only once; it is set before the 2 second wait,
+        // so a second entry during the wait does nothing.
         if (counter == 0)
         {
+            counter = 1;
             ((TextMesh)this.GetComponent(typeof(TextMesh))).text = "NOOOOOO!!!";
             this.transform.rotation = Quaternion.identity;
             // The prefab spawns 1.6 units along world x, since rotation was just reset to
@@ -39,7 +40,6 @@ public class babytext : MonoBehaviour
             yield return new WaitForSeconds(2);
 
             ((TextMesh)this.GetComponent(typeof(TextMesh))).text = "sniff sniff";
-            counter = 1;
         }
     }
 }

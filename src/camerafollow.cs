@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// On the Main Camera: spawn sends findtarget when a panda appears and placeholder when the old
-/// one is about to go; the camera keeps its own z.
+/// On the Main Camera: spawn sends findtarget when a panda appears, and placeholder after the old
+/// one has been removed, just before the new one is made; the camera keeps its own z.
 /// </summary>
 public class camerafollow : MonoBehaviour
 {

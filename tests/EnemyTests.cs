@@ -112,14 +112,37 @@ public class EnemyTests : Scene
         panda.rigidbody.useGravity = false;
         var feet = Box("feet", 0, 0, 1, 1, trigger: true);
         feet.AddComponent<enemykiller>();
+        var bat = Box("bat", 5, 3);
+        bat.AddComponent<Rigidbody>().useGravity = false;
+        var ai = bat.AddComponent<batAI>();
+        var spot = new GameObject("spot").transform;
+        spot.position = bat.transform.position;
+        (ai.p0, ai.p1, ai.p2, ai.p3, ai.p4, ai.p5, ai.p6, ai.currentPosition) = (spot, spot, spot, spot, spot, spot, spot, spot);
         var enemy = Box("armadillo", 5, 0, 1, 1, "Hit");
         enemy.AddComponent<Rigidbody>().useGravity = false;
         enemy.AddComponent<armadillomove>();
+        var crate = Box("crate", 5, -3);
+        crate.AddComponent<Rigidbody>().useGravity = false;
         Engine.Step();
         enemy.transform.position = feet.transform.position;
         Engine.Step();
         Engine.Step();
         Assert.True(!enemy);
+        Assert.Equal(400 * 0.02f, panda.rigidbody.velocity.y, 3);
+
+        panda.rigidbody.velocity = Vector3.zero;
+        crate.transform.position = feet.transform.position;
+        Engine.Step();
+        Engine.Step();
+        Assert.True(crate);
+        Assert.Equal(0, panda.rigidbody.velocity.y, 3);
+        Assert.Empty(Engine.Errors);
+
+        spot.position = feet.transform.position;
+        Engine.Step();
+        Engine.Step();
+        Engine.Step();
+        Assert.True(!bat);
         Assert.Equal(400 * 0.02f, panda.rigidbody.velocity.y, 3);
     }
 

@@ -76,7 +76,10 @@ public class WorldTests : Scene
         var berry = GameObject.Find("berry(Clone)");
         Assert.Equal(new Vector3(1.6f, 0, 0).ToString(), berry.transform.position.ToString());
         berry.name = "first berry";
-        Run(2);
+        Run(1);
+        Enter(player, baby);
+        Assert.Null(GameObject.Find("berry(Clone)"));
+        Run(0.95f);
         Assert.Equal("sniff sniff", text.text);
         Enter(player, baby);
         Assert.Equal("sniff sniff", text.text);
