@@ -5,7 +5,6 @@ public class collectables : MonoBehaviour
     /// <summary>
     /// The food total, shared like playerhealth's health; Start takes it from the save.
     /// </summary>
-    [System.NonSerialized]
     public static int food;
     public void Start() => food = PlayerPrefs.GetInt("foodsave");
 
