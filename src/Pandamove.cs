@@ -53,7 +53,7 @@ public static int can;
 		//Raycasting
 		RaycastHit hit = new RaycastHit ();
 		// Side rays start 0.45 below and above centre; a hit within 0.35 blocks that side. With no
-		// hit, the flag keeps its last value.
+		// hit, that ray's flag is cleared.
 		Vector3 positionOffset = new Vector3 (0,-0.45f,0);
 		Vector3 yaxis = new Vector3(9,0,0).normalized;
 		if (Physics.Raycast(transform.position+positionOffset,yaxis,out hit, Mathf.Infinity)){
@@ -68,6 +68,7 @@ public static int can;
 			}
 			
 		}
+		else rightblock=0;
 		
 		Vector3 positionOffset2 = new Vector3 (0,0.45f,0);
 		Vector3 yaxis2 = new Vector3(9,0,0).normalized;
@@ -85,6 +86,7 @@ public static int can;
 			}
 			
 		}
+		else rightblock2=0;
 		
 		
 		Vector3 positionOffset3 = new Vector3 (0,-0.45f,0);
@@ -101,6 +103,7 @@ public static int can;
 			}
 			
 		}
+		else leftblock=0;
 		
 		
 		
@@ -118,6 +121,7 @@ public static int can;
 			}
 			
 		}
+		else leftblock2=0;
 		Vector3 positionOffset5 = new Vector3 (-0.12f,0,0);
 		Vector3 yaxis5 = new Vector3(0,-9,0).normalized;
 		// Feet rays sit at x ±0.12; 1 means no ground within 0.55 below that foot.

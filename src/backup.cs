@@ -76,18 +76,19 @@ public class backup : MonoBehaviour
     {
         if (Input.GetKey(KeyCode.D)) //this is to make play stop in place like in old games when pressing opposite buttons
         {
-            // Force stays set while the key is held and is zeroed when either key is released.
+            // Force stays set while its key is held and is zeroed once that key is up, also when the
+            // release came in a frame with no physics step.
             constantForce.relativeForce = new Vector3(5, 0, 0);
         }
         if (Input.GetKey(KeyCode.A))
         {
             constantForce.relativeForce = new Vector3(-5, 0, 0);
         }
-        if (Input.GetKeyUp(KeyCode.A))
+        if (!Input.GetKey(KeyCode.A) && constantForce.relativeForce.x < 0)
         {
             constantForce.relativeForce = new Vector3(0, 0, 0);
         }
-        if (Input.GetKeyUp(KeyCode.D))
+        if (!Input.GetKey(KeyCode.D) && constantForce.relativeForce.x > 0)
         {
             constantForce.relativeForce = new Vector3(0, 0, 0);
         }

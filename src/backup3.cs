@@ -124,7 +124,7 @@ public class backup3 : MonoBehaviour
 
         if (Physics.Raycast(transform.position, -Vector3.right, out leftRayless, Mathf.Infinity)) //shoot raycast at left and wait for a hit and stop left and right motion
         {
-            if (leftRayless.distance >= 0.5f && rightblock2 == 0)
+            if (leftRayless.distance >= 0.5f && leftblock2 == 0)
             {
                 leftblock = 0;
                 solution2 = 1;
@@ -198,11 +198,11 @@ public class backup3 : MonoBehaviour
         if (Physics.Raycast(transform.position + lel3, lol3, out corner3, 0.5f))
         {
             Debug.DrawLine(transform.position + lel3, corner3.point, Color.green, 1.0f);
-            // The upper ray writes rightblock2 in both branches, so its result replaces that of
-            // the lower ray; leftblock2 works the same way.
+            // Either right corner ray can set rightblock2; a miss here clears it only when the
+            // lower ray missed too. leftblock2 works the same way.
             rightblock2 = 1;
         }
-        else
+        else if (corner1.collider == null)
         {
             rightblock2 = 0;
         }
@@ -218,7 +218,7 @@ public class backup3 : MonoBehaviour
             Debug.DrawLine(transform.position + lel4, corner4.point, Color.cyan, 1.0f);
             leftblock2 = 1;
         }
-        else
+        else if (corner2.collider == null)
         {
             leftblock2 = 0;
         }

@@ -63,7 +63,7 @@ public class backup4 : MonoBehaviour
         if (Physics.Raycast(transform.position, Vector3.right, out rightRay, 1)) //every frame shoot raycast to right side of player to check for walls
         {
             // The gap between 0.4 and 0.41 means a distance in between leaves the flag unchanged.
-            // No hit within 1 also leaves it as it was.
+            // No hit within 1 clears it.
             if (rightRay.distance <= 0.4f)
             {
                 Debug.DrawLine(transform.position, rightRay.point, Color.red, 1.0f);
@@ -74,6 +74,8 @@ public class backup4 : MonoBehaviour
                 rightblock = 0;
             }
         }
+        else
+            rightblock = 0;
 
 
         //raycast to detect walls over certain distance and stop velocity, this stops player from going into the wall with 160f + 160f force (WALLJUMP FORCE!)
@@ -92,6 +94,8 @@ public class backup4 : MonoBehaviour
                 leftblock = 0;
             }
         }
+        else
+            leftblock = 0;
 
         RaycastHit downRayless; //essentially checks if the EDGE or wall or floor are below the player, when can't wait for raycast hits.
 
@@ -130,8 +134,7 @@ public class backup4 : MonoBehaviour
         }
         else
         {
-            if (corner1.distance >= 0.3f)
-                rightblock2 = 0;
+            rightblock2 = 0;
         }
 
         //right down corner raycast   !!!  BX!  !!!
@@ -150,8 +153,7 @@ public class backup4 : MonoBehaviour
         }
         else
         {
-            if (corner2.distance >= 0.3f)
-                leftblock2 = 0;
+            leftblock2 = 0;
         }
 
         //left down corner raycast	  !!!  BX2  !!!
@@ -165,14 +167,14 @@ public class backup4 : MonoBehaviour
             if (corner3.distance <= 0.3f && downcheck == 1)
             {
                 Debug.DrawLine(transform.position + lel3, corner3.point, Color.green, 1.0f);
-                // This overwrites the lower right ray's result when both hit; the same holds for
-                // leftblock2.
+                // Either right corner ray can set rightblock2; a miss here clears it only when the
+                // lower ray missed too. The same holds for leftblock2.
                 rightblock2 = 1;
             }
         }
         else
         {
-            if (corner3.distance >= 0.3f)
+            if (corner1.collider == null)
                 rightblock2 = 0;
         }
 
@@ -192,7 +194,7 @@ public class backup4 : MonoBehaviour
         }
         else
         {
-            if (corner4.distance >= 0.3f)
+            if (corner2.collider == null)
                 leftblock2 = 0;
         }
 

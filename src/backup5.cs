@@ -49,8 +49,8 @@ public void Update ()
 	float distance = hit.distance;
 	Vector3 offset = new Vector3(0, -0.45f, 0);
     Vector3 fwd = new Vector3(9, 0, 0).normalized;
-			// A hit at 0.35 or closer sets the block and one at 0.36 or farther clears it. A hit
-			// in between, or no hit at all, keeps the last value.
+			// A hit at 0.35 or closer sets the block, and one at 0.36 or farther, or no hit at
+			// all, clears it. A hit in between keeps the last value.
 			if (Physics.Raycast (transform.position + offset, fwd, out hit)) 
 			{
 				if(hit.distance <= 0.35f)
@@ -62,6 +62,10 @@ public void Update ()
 				rightblock = 0;
 				}
     		}
+			else
+			{
+			rightblock = 0;
+			}
 		
 		offset = new Vector3(0, 0.45f, 0);
 		fwd = new Vector3(9, 0, 0).normalized;
@@ -76,6 +80,10 @@ public void Update ()
 				rightblock2 = 0;
 				}
     		}
+			else
+			{
+			rightblock2 = 0;
+			}
 
 
 
@@ -93,6 +101,10 @@ public void Update ()
 				leftblock = 0;
 				}
     		}
+			else
+			{
+			leftblock = 0;
+			}
 		
 		offset = new Vector3(0, 0.45f, 0);
 		fwd = new Vector3(-9, 0, 0).normalized;
@@ -107,6 +119,10 @@ public void Update ()
 				leftblock2 = 0;
 				}
     		}
+			else
+			{
+			leftblock2 = 0;
+			}
     		
   //Downside
  

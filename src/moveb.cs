@@ -56,12 +56,13 @@ public virtual void Update () {
 	//--------------------------------------------------------------------
 	Vector3 down = new Vector3 (0,-0.45f,0);
 	// Normalizes to (1,0,0). The ray starts 0.45 below center, and a hit within 0.35 blocks
-	// movement to the right. If nothing is hit, the flag keeps its last value.
+	// movement to the right. If nothing is hit, the flag is cleared.
 	Vector3 forward = new Vector3 (9,0,0).normalized;
 	if (Physics.Raycast(transform.position+down, forward, out hit, Mathf.Infinity)){
 		if(hit.distance<=0.35f){rightblock = 1;}
 		if(hit.distance>0.35f){rightblock = 0;}
 	}
+	else{rightblock = 0;}
 	//--------------------------------------------------------------------
 	Vector3 down2 = new Vector3 (0,0.45f,0);
 	Vector3 forward2 = new Vector3 (9,0,0).normalized;
@@ -70,6 +71,7 @@ public virtual void Update () {
 		// A hit distance between 0.35 and 0.36 leaves the flag unchanged.
 		if(hit.distance>=0.36f){rightblock2 = 0;}
 	}
+	else{rightblock2 = 0;}
 	//--------------------------------------------------------------------
 	Vector3 down3 = new Vector3 (0,-0.45f,0);
 	Vector3 rforward = new Vector3 (-9,0,0).normalized;
@@ -77,6 +79,7 @@ public virtual void Update () {
 		if(hit.distance<=0.35f){leftblock = 1;}
 		if(hit.distance>=0.36f){leftblock = 0;}
 	}
+	else{leftblock = 0;}
 	//--------------------------------------------------------------------
 	Vector3 down4 = new Vector3 (0,0.45f,0);
 	Vector3 rforward2 = new Vector3 (-9,0,0).normalized;
@@ -84,6 +87,7 @@ public virtual void Update () {
 		if(hit.distance<=0.35f){leftblock2 = 1;}
 		if(hit.distance>=0.36f){leftblock2 = 0;}
 	}
+	else{leftblock2 = 0;}
 	//--------------------------------------------------------------------
 	Vector3 down5 = new Vector3 (-0.12f,0,0);
 	// The two foot rays start 0.12 to either side of center. A hit 0.55 or farther away means

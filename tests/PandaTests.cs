@@ -49,10 +49,14 @@ public class PandaTests : Scene
         Assert.Equal(400 * 0.02f, panda.rigidbody.velocity.y + 9.81f * 0.02f, 3);
     }
 
-    [Fact]
-    public void SideRaysBlockAt035AndClearFrom036()
+    [Theory]
+    [InlineData(typeof(Pandamove))]
+    [InlineData(typeof(moveb))]
+    [InlineData(typeof(backup5))]
+    [InlineData(typeof(backupworking))]
+    public void SideRaysBlockAt035AndClearFrom036OrWithNoHit(System.Type controller)
     {
-        var panda = Panda(0, 1);
+        var panda = Panda(0, 1, controller);
         panda.rigidbody.useGravity = false;
         var wall = Box("wall", 0.35f, 1, 0, 4);
         Engine.Step();
@@ -67,6 +71,11 @@ public class PandaTests : Scene
         Engine.Step();
         Engine.Step();
         Assert.Equal(0.06f, panda.transform.position.x, 4);
+        // Risen above the wall's top at 3, as on a hop over it, neither ray hits anything.
+        panda.transform.position = new Vector3(0.06f, 3.6f, 0);
+        Engine.Step();
+        Engine.Step();
+        Assert.Equal(0.12f, panda.transform.position.x, 4);
     }
 
     [Fact]
@@ -111,5 +120,62 @@ public class PandaTests : Scene
         Input.Press(KeyCode.M);
         Run(0.5f);
         Assert.Equal(52, panda.transform.position.x, 1);
+    }
+
+    [Fact]
+    public void EarlierVersionsFreeABlockOrForceOnceNothingHoldsIt()
+    {
+        // backup4 in the air over the ground, with a ledge under its lower right corner.
+        Box("ground", 0, 0, 20, 1);
+        Box("ledge", 0.65f, 4, 1, 0.9f);
+        var panda = Panda(0, 5, typeof(backup4));
+        panda.rigidbody.useGravity = false;
+        Engine.Step();
+        Input.Press(KeyCode.D);
+        Engine.Step();
+        Assert.Equal(0, panda.transform.position.x);
+        Input.Release(KeyCode.D);
+        // Walked away until the corner ray misses.
+        Input.Press(KeyCode.A);
+        Run(0.6f);
+        Input.Release(KeyCode.A);
+        var start = panda.transform.position;
+        Input.Press(KeyCode.D);
+        Engine.Step();
+        Assert.Equal(start.x + 0.06f, panda.transform.position.x, 4);
+        // A wall 0.35 ahead blocks the side ray; risen above it, the ray misses.
+        Input.Release(KeyCode.D);
+        Box("wall", panda.transform.position.x + 0.45f, 5, 0.2f, 1);
+        Engine.Step();
+        Input.Press(KeyCode.D);
+        Engine.Step();
+        Assert.Equal(start.x + 0.06f, panda.transform.position.x, 4);
+        panda.transform.position += Vector3.up * 1.2f;
+        Engine.Step();
+        Engine.Step();
+        Assert.Equal(start.x + 0.12f, panda.transform.position.x, 4);
+        Input.Release(KeyCode.D);
+
+        // backup3: its lower corner ray alone blocks, though the upper one misses.
+        Box("ledge", 50.65f, 4, 1, 0.9f);
+        var other = Panda(50, 5, typeof(backup3));
+        other.rigidbody.useGravity = false;
+        Engine.Step();
+        Input.Press(KeyCode.D);
+        Engine.Step();
+        Assert.Equal(50, other.transform.position.x);
+        Input.Release(KeyCode.D);
+
+        // backup: D released in a frame with no physics step still ends the push.
+        var push = Walker().AddComponent<ConstantForce>();
+        push.gameObject.AddComponent<backup>();
+        Engine.Step();
+        Input.Press(KeyCode.D);
+        Engine.Step();
+        Assert.Equal(5, push.relativeForce.x);
+        Input.Release(KeyCode.D);
+        Engine.Step(0.01f);
+        Engine.Step();
+        Assert.Equal(0, push.relativeForce.x);
     }
 }

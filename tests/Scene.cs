@@ -76,7 +76,7 @@ public abstract class Scene : System.IDisposable
         return g;
     }
 
-    /// <summary>The panda as the game builds it: a Player box with a body, a sound source and its controller.</summary>
+    /// <summary>The panda as the game builds it: a Player box with a body, a sound source and its controller, with the clips it has fields for.</summary>
     protected static MonoBehaviour Panda(float x, float y, System.Type controller = null)
     {
         var g = Box("panda", x, y, 0.6f, 1, "Player");
@@ -85,7 +85,7 @@ public abstract class Scene : System.IDisposable
         var p = (MonoBehaviour)g.AddComponent(controller ?? typeof(Pandamove));
         var names = new[] { "hop", "bighop", "Collective", "Hit", "padhop" };
         for (int i = 0; i < 5; i++)
-            p.GetType().GetField("clipStorage" + (i == 0 ? "" : (i + 1).ToString())).SetValue(p, Clips(names[i]));
+            p.GetType().GetField("clipStorage" + (i == 0 ? "" : (i + 1).ToString()))?.SetValue(p, Clips(names[i]));
         return p;
     }
 }

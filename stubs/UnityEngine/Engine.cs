@@ -19,6 +19,7 @@ public static class Engine
     static readonly List<(Object obj, float due)> destroys = new();
     static readonly Dictionary<(Type, string), MethodInfo[]> methods = new();
     static int frame;
+    static float fixedTime;
     static string pendingLevel;
     static string[] levelNames = { };
     static Action<string> buildLevel;
@@ -43,8 +44,13 @@ public static class Engine
             b.started = true;
             Invoke(b, "Start");
         }
-        Broadcast("FixedUpdate");
-        Physics.Step(dt);
+        // As in Unity, FixedUpdate and physics run once for each whole 0.02 s of game time, so a
+        // short frame may have none.
+        for (; fixedTime + 0.02f <= Time.time; fixedTime += 0.02f)
+        {
+            Broadcast("FixedUpdate");
+            Physics.Step(0.02f);
+        }
         Broadcast("Update");
         foreach (var r in routines.ToArray())
             if (!Object.Alive(r.owner) || r.owner.go.destroyed) routines.Remove(r);
@@ -72,7 +78,7 @@ public static class Engine
         GUI.drawn.Clear();
         Physics.contacts.Clear();
         Input.Reset();
-        Time.time = Time.deltaTime = 0;
+        Time.time = Time.deltaTime = fixedTime = 0;
         frame = 0;
         pendingLevel = null;
         Application.loadedLevel = 0;
