@@ -5,21 +5,21 @@ public class Ballo : MonoBehaviour
     public GameObject Pallo;
     public void Update()
     {
-        int dll = 0;
+        int pushMode = 0;
         Ray ray = camera.ScreenPointToRay(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0));
         // Looked up every frame, so a respawned Player is picked up.
-        GameObject gob = GameObject.FindWithTag("Player");
-        if (dll == 1)
+        GameObject player = GameObject.FindWithTag("Player");
+        if (pushMode == 1)
         {
             if (Input.GetMouseButtonDown(0))
-                gob.rigidbody.AddForce(ray.direction * -200);
+                player.rigidbody.AddForce(ray.direction * -200);
         }
-        if (dll == 0)
+        if (pushMode == 0)
         {
             // While the button is held, the Player is pushed against the cursor ray with force 20
             // each frame.
             if (Input.GetMouseButton(0))
-                gob.rigidbody.AddForce(ray.direction * -20);
+                player.rigidbody.AddForce(ray.direction * -20);
         }
     }
 }
