@@ -55,8 +55,8 @@ public static int can;
 		// Side rays start 0.45 below and above centre; a hit within 0.35 blocks that side. With no
 		// hit, that ray's flag is cleared.
 		Vector3 positionOffset = new Vector3 (0,-0.45f,0);
-		Vector3 yaxis = new Vector3(9,0,0).normalized;
-		if (Physics.Raycast(transform.position+positionOffset,yaxis,out hit, Mathf.Infinity)){
+		Vector3 right = new Vector3(9,0,0).normalized;
+		if (Physics.Raycast(transform.position+positionOffset,right,out hit, Mathf.Infinity)){
 			
 			
 			if (hit.distance <=0.35f) {
@@ -71,8 +71,8 @@ public static int can;
 		else rightblock=0;
 		
 		Vector3 positionOffset2 = new Vector3 (0,0.45f,0);
-		Vector3 yaxis2 = new Vector3(9,0,0).normalized;
-		if (Physics.Raycast(transform.position+positionOffset2,yaxis2,out hit, Mathf.Infinity)){
+		Vector3 right2 = new Vector3(9,0,0).normalized;
+		if (Physics.Raycast(transform.position+positionOffset2,right2,out hit, Mathf.Infinity)){
 			
 			
 			if (hit.distance <=0.35f) {
@@ -90,8 +90,8 @@ public static int can;
 		
 		
 		Vector3 positionOffset3 = new Vector3 (0,-0.45f,0);
-		Vector3 yaxis3 = new Vector3(-9,0,0).normalized;
-		if (Physics.Raycast(transform.position+positionOffset3,yaxis3,out hit, Mathf.Infinity)){
+		Vector3 left = new Vector3(-9,0,0).normalized;
+		if (Physics.Raycast(transform.position+positionOffset3,left,out hit, Mathf.Infinity)){
 			
 			
 			if (hit.distance <=0.35f) {
@@ -108,8 +108,8 @@ public static int can;
 		
 		
 		Vector3 positionOffset4 = new Vector3 (0,0.45f,0);
-		Vector3 yaxis4 = new Vector3(-9,0,0).normalized;
-		if (Physics.Raycast(transform.position+positionOffset4,yaxis4,out hit, Mathf.Infinity)){
+		Vector3 left2 = new Vector3(-9,0,0).normalized;
+		if (Physics.Raycast(transform.position+positionOffset4,left2,out hit, Mathf.Infinity)){
 			
 			
 			if (hit.distance <=0.35f) {
@@ -123,9 +123,9 @@ public static int can;
 		}
 		else leftblock2=0;
 		Vector3 positionOffset5 = new Vector3 (-0.12f,0,0);
-		Vector3 yaxis5 = new Vector3(0,-9,0).normalized;
+		Vector3 down = new Vector3(0,-9,0).normalized;
 		// Feet rays sit at x ±0.12; 1 means no ground within 0.55 below that foot.
-		if (Physics.Raycast(transform.position+positionOffset5,yaxis5,out hit, Mathf.Infinity)){
+		if (Physics.Raycast(transform.position+positionOffset5,down,out hit, Mathf.Infinity)){
 			
 			if (hit.distance >=0.55f) {
 				downcheck=1;
@@ -133,8 +133,8 @@ public static int can;
 		}
 		
 		Vector3 positionOffset6 = new Vector3 (0.12f,0,0);
-		Vector3 yaxis6 = new Vector3(0,-9,0).normalized;
-		if (Physics.Raycast(transform.position+positionOffset6,yaxis6,out hit, Mathf.Infinity)){
+		Vector3 down2 = new Vector3(0,-9,0).normalized;
+		if (Physics.Raycast(transform.position+positionOffset6,down2,out hit, Mathf.Infinity)){
 			
 			if (hit.distance >=0.55f) {
 				downcheck2=1;

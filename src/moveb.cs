@@ -54,51 +54,51 @@ public virtual void Update () {
 	//--------------------------------------------------------------------
 	RaycastHit hit;
 	//--------------------------------------------------------------------
-	Vector3 down = new Vector3 (0,-0.45f,0);
+	Vector3 positionOffset = new Vector3 (0,-0.45f,0);
 	// Normalizes to (1,0,0). The ray starts 0.45 below center, and a hit within 0.35 blocks
 	// movement to the right. If nothing is hit, the flag is cleared.
-	Vector3 forward = new Vector3 (9,0,0).normalized;
-	if (Physics.Raycast(transform.position+down, forward, out hit, Mathf.Infinity)){
+	Vector3 right = new Vector3 (9,0,0).normalized;
+	if (Physics.Raycast(transform.position+positionOffset, right, out hit, Mathf.Infinity)){
 		if(hit.distance<=0.35f){rightblock = 1;}
 		if(hit.distance>0.35f){rightblock = 0;}
 	}
 	else{rightblock = 0;}
 	//--------------------------------------------------------------------
-	Vector3 down2 = new Vector3 (0,0.45f,0);
-	Vector3 forward2 = new Vector3 (9,0,0).normalized;
-	if (Physics.Raycast(transform.position+down2, forward2, out hit, Mathf.Infinity)){
+	Vector3 positionOffset2 = new Vector3 (0,0.45f,0);
+	Vector3 right2 = new Vector3 (9,0,0).normalized;
+	if (Physics.Raycast(transform.position+positionOffset2, right2, out hit, Mathf.Infinity)){
 		if(hit.distance<=0.35f){rightblock2 = 1;}
 		// A hit distance between 0.35 and 0.36 leaves the flag unchanged.
 		if(hit.distance>=0.36f){rightblock2 = 0;}
 	}
 	else{rightblock2 = 0;}
 	//--------------------------------------------------------------------
-	Vector3 down3 = new Vector3 (0,-0.45f,0);
-	Vector3 rforward = new Vector3 (-9,0,0).normalized;
-	if (Physics.Raycast(transform.position+down3, rforward, out hit, Mathf.Infinity)){
+	Vector3 positionOffset3 = new Vector3 (0,-0.45f,0);
+	Vector3 left = new Vector3 (-9,0,0).normalized;
+	if (Physics.Raycast(transform.position+positionOffset3, left, out hit, Mathf.Infinity)){
 		if(hit.distance<=0.35f){leftblock = 1;}
 		if(hit.distance>=0.36f){leftblock = 0;}
 	}
 	else{leftblock = 0;}
 	//--------------------------------------------------------------------
-	Vector3 down4 = new Vector3 (0,0.45f,0);
-	Vector3 rforward2 = new Vector3 (-9,0,0).normalized;
-	if (Physics.Raycast(transform.position+down4, rforward2, out hit, Mathf.Infinity)){
+	Vector3 positionOffset4 = new Vector3 (0,0.45f,0);
+	Vector3 left2 = new Vector3 (-9,0,0).normalized;
+	if (Physics.Raycast(transform.position+positionOffset4, left2, out hit, Mathf.Infinity)){
 		if(hit.distance<=0.35f){leftblock2 = 1;}
 		if(hit.distance>=0.36f){leftblock2 = 0;}
 	}
 	else{leftblock2 = 0;}
 	//--------------------------------------------------------------------
-	Vector3 down5 = new Vector3 (-0.12f,0,0);
+	Vector3 positionOffset5 = new Vector3 (-0.12f,0,0);
 	// The two foot rays start 0.12 to either side of center. A hit 0.55 or farther away means
 	// there is no ground under that foot.
-	Vector3 down6 = new Vector3 (0,-9,0).normalized;
-	if (Physics.Raycast(transform.position+down5, down6, out hit, Mathf.Infinity))
+	Vector3 down = new Vector3 (0,-9,0).normalized;
+	if (Physics.Raycast(transform.position+positionOffset5, down, out hit, Mathf.Infinity))
 			if(hit.distance>=0.55f){downcheck = 1;}else{downcheck = 0;} 
 	//--------------------------------------------------------------------
-	Vector3 down7 = new Vector3 (0.12f,0,0);
-	Vector3 down8 = new Vector3 (0,-9,0).normalized;
-	if (Physics.Raycast(transform.position+down7, down8, out hit, Mathf.Infinity))
+	Vector3 positionOffset6 = new Vector3 (0.12f,0,0);
+	Vector3 down2 = new Vector3 (0,-9,0).normalized;
+	if (Physics.Raycast(transform.position+positionOffset6, down2, out hit, Mathf.Infinity))
 			if(hit.distance>=0.55f){downcheck2 = 1;}else{downcheck2 = 0;}  
 	//--------------------------------------------------------------------
 	
