@@ -104,45 +104,45 @@ public class backup3 : MonoBehaviour
 
         //raycast to detect walls over certain distance and stop velocity, this stops player from going into the wall with 160f + 160f force (WALLJUMP FORCE!)
 
-        RaycastHit rightRayless;
+        RaycastHit rightLongRay;
 
-        if (Physics.Raycast(transform.position, Vector3.right, out rightRayless, Mathf.Infinity)) //shoot raycast at right and wait for a hit and stop left and right motion
+        if (Physics.Raycast(transform.position, Vector3.right, out rightLongRay, Mathf.Infinity)) //shoot raycast at right and wait for a hit and stop left and right motion
         {
             // A wall at least 0.5 away with no corner contact clears the right block.
-            if (rightRayless.distance >= 0.5f && rightblock2 == 0)
+            if (rightLongRay.distance >= 0.5f && rightblock2 == 0)
             {
                 rightblock = 0;
                 solution1 = 1;
-                Debug.DrawLine(transform.position, rightRayless.point, Color.red, 1.0f);
+                Debug.DrawLine(transform.position, rightLongRay.point, Color.red, 1.0f);
             }
             else
                 solution1 = 0;
         }
 
 
-        RaycastHit leftRayless;
+        RaycastHit leftLongRay;
 
-        if (Physics.Raycast(transform.position, -Vector3.right, out leftRayless, Mathf.Infinity)) //shoot raycast at left and wait for a hit and stop left and right motion
+        if (Physics.Raycast(transform.position, -Vector3.right, out leftLongRay, Mathf.Infinity)) //shoot raycast at left and wait for a hit and stop left and right motion
         {
-            if (leftRayless.distance >= 0.5f && leftblock2 == 0)
+            if (leftLongRay.distance >= 0.5f && leftblock2 == 0)
             {
                 leftblock = 0;
                 solution2 = 1;
-                Debug.DrawLine(transform.position, leftRayless.point, Color.red, 1.0f);
+                Debug.DrawLine(transform.position, leftLongRay.point, Color.red, 1.0f);
             }
             else
                 solution2 = 0;
         }
 
-        RaycastHit downRayless; //essentially checks if the EDGE or wall or floor are below the player, when can't wait for raycast hits.
+        RaycastHit downRay; //essentially checks if the EDGE or wall or floor are below the player, when can't wait for raycast hits.
 
         // Ground 0.6 or more below means airborne, so idlejump is set and automatic hops stop.
-        if (Physics.Raycast(transform.position, -Vector3.up, out downRayless, Mathf.Infinity))
+        if (Physics.Raycast(transform.position, -Vector3.up, out downRay, Mathf.Infinity))
         {
-            if (downRayless.distance >= 0.6f)
+            if (downRay.distance >= 0.6f)
             {
                 solution3 = 1;
-                Debug.DrawLine(transform.position, downRayless.point, Color.red, 1.0f);
+                Debug.DrawLine(transform.position, downRay.point, Color.red, 1.0f);
                 idlejump = 1;
             }
             else
@@ -158,15 +158,15 @@ public class backup3 : MonoBehaviour
 
         //rays to detect corners around the player and not changing the velocity when colliding. Basically the minecraft thing happening when jumping at the corners
 
-        Vector3 lel1 = new Vector3(0, -0.5f, 0);
+        Vector3 cornerOffset1 = new Vector3(0, -0.5f, 0);
         // Normalized (2,-0.5) is about (0.97,-0.24), roughly 14° below horizontal, cast from half
         // a unit below centre.
-        Vector3 lol1 = new Vector3(2, -0.5f, 0).normalized;
+        Vector3 cornerDirection1 = new Vector3(2, -0.5f, 0).normalized;
         RaycastHit corner1;
 
-        if (Physics.Raycast(transform.position + lel1, lol1, out corner1, 0.5f))
+        if (Physics.Raycast(transform.position + cornerOffset1, cornerDirection1, out corner1, 0.5f))
         {
-            Debug.DrawLine(transform.position + lel1, corner1.point, Color.yellow, 1.0f);
+            Debug.DrawLine(transform.position + cornerOffset1, corner1.point, Color.yellow, 1.0f);
             rightblock2 = 1;
         }
         else
@@ -175,13 +175,13 @@ public class backup3 : MonoBehaviour
         }
         //right down corner raycast   !!!  BX!  !!!
 
-        Vector3 lel2 = new Vector3(0, -0.5f, 0);
-        Vector3 lol2 = new Vector3(-2, -0.5f, 0).normalized;
+        Vector3 cornerOffset2 = new Vector3(0, -0.5f, 0);
+        Vector3 cornerDirection2 = new Vector3(-2, -0.5f, 0).normalized;
         RaycastHit corner2;
 
-        if (Physics.Raycast(transform.position + lel2, lol2, out corner2, 0.5f))
+        if (Physics.Raycast(transform.position + cornerOffset2, cornerDirection2, out corner2, 0.5f))
         {
-            Debug.DrawLine(transform.position + lel2, corner2.point, Color.blue, 1.0f);
+            Debug.DrawLine(transform.position + cornerOffset2, corner2.point, Color.blue, 1.0f);
             leftblock2 = 1;
         }
         else
@@ -191,13 +191,13 @@ public class backup3 : MonoBehaviour
 
         //left down corner raycast	  !!!  BX2  !!!
 
-        Vector3 lel3 = new Vector3(0, 0.5f, 0);
-        Vector3 lol3 = new Vector3(2, 0.5f, 0).normalized;
+        Vector3 cornerOffset3 = new Vector3(0, 0.5f, 0);
+        Vector3 cornerDirection3 = new Vector3(2, 0.5f, 0).normalized;
         RaycastHit corner3;
 
-        if (Physics.Raycast(transform.position + lel3, lol3, out corner3, 0.5f))
+        if (Physics.Raycast(transform.position + cornerOffset3, cornerDirection3, out corner3, 0.5f))
         {
-            Debug.DrawLine(transform.position + lel3, corner3.point, Color.green, 1.0f);
+            Debug.DrawLine(transform.position + cornerOffset3, corner3.point, Color.green, 1.0f);
             // Either right corner ray can set rightblock2; a miss here clears it only when the
             // lower ray missed too. leftblock2 works the same way.
             rightblock2 = 1;
@@ -209,13 +209,13 @@ public class backup3 : MonoBehaviour
 
         //right up corner raycast    !!!  BX3  !!!
 
-        Vector3 lel4 = new Vector3(0, 0.5f, 0);
-        Vector3 lol4 = new Vector3(-2, 0.5f, 0).normalized;
+        Vector3 cornerOffset4 = new Vector3(0, 0.5f, 0);
+        Vector3 cornerDirection4 = new Vector3(-2, 0.5f, 0).normalized;
         RaycastHit corner4;
 
-        if (Physics.Raycast(transform.position + lel4, lol4, out corner4, 0.5f))
+        if (Physics.Raycast(transform.position + cornerOffset4, cornerDirection4, out corner4, 0.5f))
         {
-            Debug.DrawLine(transform.position + lel4, corner4.point, Color.cyan, 1.0f);
+            Debug.DrawLine(transform.position + cornerOffset4, corner4.point, Color.cyan, 1.0f);
             leftblock2 = 1;
         }
         else if (corner2.collider == null)

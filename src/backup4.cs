@@ -97,17 +97,17 @@ public class backup4 : MonoBehaviour
         else
             leftblock = 0;
 
-        RaycastHit downRayless; //essentially checks if the EDGE or wall or floor are below the player, when can't wait for raycast hits.
+        RaycastHit downRay; //essentially checks if the EDGE or wall or floor are below the player, when can't wait for raycast hits.
 
-        if (Physics.Raycast(transform.position, -Vector3.up, out downRayless, Mathf.Infinity))
+        if (Physics.Raycast(transform.position, -Vector3.up, out downRay, Mathf.Infinity))
         {
             // Ground at 0.55 or more below counts as airborne. downcheck enables corner blocking,
             // and idlejump stops automatic hops.
-            if (downRayless.distance >= 0.55f)
+            if (downRay.distance >= 0.55f)
             {
                 downcheck = 1;
                 idlejump = 1;
-                Debug.DrawLine(transform.position, downRayless.point, Color.red, 1.0f);
+                Debug.DrawLine(transform.position, downRay.point, Color.red, 1.0f);
             }
             else
             {
@@ -119,16 +119,16 @@ public class backup4 : MonoBehaviour
 
         //rays to detect corners around the player and not changing the velocity when colliding. Basically the minecraft thing happening when jumping at the corners
 
-        Vector3 lel1 = new Vector3(0, -0.5f, 0);
-        Vector3 lol1 = new Vector3(2, -0.5f, 0).normalized;
+        Vector3 cornerOffset1 = new Vector3(0, -0.5f, 0);
+        Vector3 cornerDirection1 = new Vector3(2, -0.5f, 0).normalized;
         RaycastHit corner1;
 
         // The ray reaches 1.5, but it blocks only within 0.3 and only while airborne.
-        if (Physics.Raycast(transform.position + lel1, lol1, out corner1, 1.5f))
+        if (Physics.Raycast(transform.position + cornerOffset1, cornerDirection1, out corner1, 1.5f))
         {
             if (corner1.distance <= 0.3f && downcheck == 1)
             {
-                Debug.DrawLine(transform.position + lel1, corner1.point, Color.yellow, 1.0f);
+                Debug.DrawLine(transform.position + cornerOffset1, corner1.point, Color.yellow, 1.0f);
                 rightblock2 = 1;
             }
         }
@@ -139,15 +139,15 @@ public class backup4 : MonoBehaviour
 
         //right down corner raycast   !!!  BX!  !!!
 
-        Vector3 lel2 = new Vector3(0, -0.5f, 0);
-        Vector3 lol2 = new Vector3(-2, -0.5f, 0).normalized;
+        Vector3 cornerOffset2 = new Vector3(0, -0.5f, 0);
+        Vector3 cornerDirection2 = new Vector3(-2, -0.5f, 0).normalized;
         RaycastHit corner2;
 
-        if (Physics.Raycast(transform.position + lel2, lol2, out corner2, 1.5f))
+        if (Physics.Raycast(transform.position + cornerOffset2, cornerDirection2, out corner2, 1.5f))
         {
             if (corner2.distance <= 0.3f && downcheck == 1)
             {
-                Debug.DrawLine(transform.position + lel2, corner2.point, Color.blue, 1.0f);
+                Debug.DrawLine(transform.position + cornerOffset2, corner2.point, Color.blue, 1.0f);
                 leftblock2 = 1;
             }
         }
@@ -158,15 +158,15 @@ public class backup4 : MonoBehaviour
 
         //left down corner raycast	  !!!  BX2  !!!
 
-        Vector3 lel3 = new Vector3(0, 0.5f, 0);
-        Vector3 lol3 = new Vector3(2, 0.5f, 0).normalized;
+        Vector3 cornerOffset3 = new Vector3(0, 0.5f, 0);
+        Vector3 cornerDirection3 = new Vector3(2, 0.5f, 0).normalized;
         RaycastHit corner3;
 
-        if (Physics.Raycast(transform.position + lel3, lol3, out corner3, 1.5f))
+        if (Physics.Raycast(transform.position + cornerOffset3, cornerDirection3, out corner3, 1.5f))
         {
             if (corner3.distance <= 0.3f && downcheck == 1)
             {
-                Debug.DrawLine(transform.position + lel3, corner3.point, Color.green, 1.0f);
+                Debug.DrawLine(transform.position + cornerOffset3, corner3.point, Color.green, 1.0f);
                 // Either right corner ray can set rightblock2; a miss here clears it only when the
                 // lower ray missed too. The same holds for leftblock2.
                 rightblock2 = 1;
@@ -180,15 +180,15 @@ public class backup4 : MonoBehaviour
 
         //right up corner raycast    !!!  BX3  !!!
 
-        Vector3 lel4 = new Vector3(0, 0.5f, 0);
-        Vector3 lol4 = new Vector3(-2, 0.5f, 0).normalized;
+        Vector3 cornerOffset4 = new Vector3(0, 0.5f, 0);
+        Vector3 cornerDirection4 = new Vector3(-2, 0.5f, 0).normalized;
         RaycastHit corner4;
 
-        if (Physics.Raycast(transform.position + lel4, lol4, out corner4, 1.5f))
+        if (Physics.Raycast(transform.position + cornerOffset4, cornerDirection4, out corner4, 1.5f))
         {
             if (corner4.distance <= 0.3f && downcheck == 1)
             {
-                Debug.DrawLine(transform.position + lel4, corner4.point, Color.cyan, 1.0f);
+                Debug.DrawLine(transform.position + cornerOffset4, corner4.point, Color.cyan, 1.0f);
                 leftblock2 = 1;
             }
         }
