@@ -86,9 +86,8 @@ public class PlatformerController : MonoBehaviour
     public virtual void FixedUpdate()
     {
         // Pins z to 0 each physics step so the character never drifts off the 2D plane.
-        int posZ = 0;
         Vector3 position = transform.position;
-        position.z = posZ;
+        position.z = 0;
         transform.position = position;
     }
 
@@ -166,7 +165,7 @@ public class PlatformerController : MonoBehaviour
     public virtual void UpdateEffects()
     {
         bool wasEmittersTurnedOn = areEmittersOn;
-        areEmittersOn = jump.jumping && movement.verticalSpeed > 0.0 ? true : false;
+        areEmittersOn = jump.jumping && movement.verticalSpeed > 0.0;
 
         // Emitters are only touched when the on/off state flips, not every frame.
         if (wasEmittersTurnedOn != areEmittersOn)

@@ -46,7 +46,6 @@ public void Update ()
 
 //Side Right
 	RaycastHit hit = default(RaycastHit);
-	float distance = hit.distance;
 	Vector3 offset = new Vector3(0, -0.45f, 0);
     Vector3 fwd = new Vector3(9, 0, 0).normalized;
 			// A hit at 0.35 or closer blocks, and one at 0.36 or farther, or no hit, unblocks. A

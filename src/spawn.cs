@@ -16,9 +16,8 @@ public class spawn : MonoBehaviour
 	public void Start() => Spawn();
     public void Update()
 	{
-		bool a=true;
 		// Checked every frame; Spawn2 clears the flag, so each death gives one respawn.
-		if (death==a){
+		if (death){
 			var disablec = GameObject.Find("Main Camera");
 			disablec.SendMessage("placeholder");
 			Spawn2();
