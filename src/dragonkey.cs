@@ -14,16 +14,16 @@ public class dragonkey : MonoBehaviour
 
         if (other.gameObject.CompareTag("Player"))
         {
-            var P1 = GameObject.Find("portalcage");
-            var P2 = GameObject.Find("portalcage2");
-            var P3 = GameObject.Find("portalcagefront1");
-            var P4 = GameObject.Find("portalcagefront2");
-            Destroy(P1);
-            Destroy(P2);
-            Destroy(P3);
+            var portalCage = GameObject.Find("portalcage");
+            var portalCage2 = GameObject.Find("portalcage2");
+            var portalCageFront1 = GameObject.Find("portalcagefront1");
+            var portalCageFront2 = GameObject.Find("portalcagefront2");
+            Destroy(portalCage);
+            Destroy(portalCage2);
+            Destroy(portalCageFront1);
             Destroy(gameObject);
             // The second front cage goes only when the Awake value was 1.
-            if (Uwtravel == 1)Destroy(P4);
+            if (Uwtravel == 1)Destroy(portalCageFront2);
         }
     }
 }

@@ -18,8 +18,8 @@ public class spawn : MonoBehaviour
 	{
 		// Checked every frame; Spawn2 clears the flag, so each death gives one respawn.
 		if (death){
-			var disablec = GameObject.Find("Main Camera");
-			disablec.SendMessage("placeholder");
+			var mainCamera = GameObject.Find("Main Camera");
+			mainCamera.SendMessage("placeholder");
 			Spawn2();
 		}
 	}
@@ -32,8 +32,8 @@ public class spawn : MonoBehaviour
 		Instantiate(prefab, transform.position, transform.rotation);
 		spawned=1;
 		death=false;
-		var disablefollow = GameObject.Find("Main Camera");
-		disablefollow.SendMessage("findtarget");
+		var mainCamera = GameObject.Find("Main Camera");
+		mainCamera.SendMessage("findtarget");
 	}
 	public void Spawn2()
 	{
@@ -43,7 +43,7 @@ public class spawn : MonoBehaviour
 		Instantiate(prefab, transform.position, transform.rotation);
 		spawned=1;
 		death=false;
-		var disablefollow = GameObject.Find("Main Camera");
-		disablefollow.SendMessage("findtarget");
+		var mainCamera = GameObject.Find("Main Camera");
+		mainCamera.SendMessage("findtarget");
 	}
 }

@@ -20,8 +20,8 @@ public class trollpanda : MonoBehaviour {
 
 	if(maybe >= 5)
 		{
-			GameObject MainCamera = GameObject.FindWithTag("Player");
-			MainCamera.BroadcastMessage("Troll");
+			GameObject player = GameObject.FindWithTag("Player");
+			player.BroadcastMessage("Troll");
 			print(maybe);
 		}
 	}
