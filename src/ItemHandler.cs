@@ -23,10 +23,10 @@ public class ItemHandler : MonoBehaviour {
 		//find the id within our current level dictionary
 		string data = PlayerPrefs.GetString("Level" + level);
 
-		string[] items = data.Split("|"[0]);
+		string[] items = data.Split('|');
 		foreach (string item in items) {
 			// Compares as text, so id 7 matches the saved entry "7".
-			if(item.ToString() == id.ToString()){
+			if(item == id.ToString()){
 				return true;
 			}
 		}
@@ -36,7 +36,7 @@ public class ItemHandler : MonoBehaviour {
 
 	public string[] LoadLevel(){
 		string data = PlayerPrefs.GetString("Level" + level);
-		return data.Split ("|"[0]); 
+		return data.Split ('|'); 
 	}
 
 	/// <summary>
