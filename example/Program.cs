@@ -64,7 +64,7 @@ while ((line = Console.ReadLine()) != null)
             case "hold":
                 var key = Key(words[1]);
                 Input.Press(key);
-                Run(Seconds(words[2]));
+                Run(Number(words[2]));
                 Input.Release(key);
                 break;
             case "tap":
@@ -73,13 +73,13 @@ while ((line = Console.ReadLine()) != null)
                 Input.Release(Key(words[1]));
                 break;
             case "click":
-                Input.mousePosition = new Vector3(Seconds(words[1]), Seconds(words[2]), 0);
+                Input.mousePosition = new Vector3(Number(words[1]), Number(words[2]), 0);
                 Input.Press(KeyCode.Mouse0);
                 Engine.Step();
                 Input.Release(KeyCode.Mouse0);
                 break;
             case "wait":
-                Run(Seconds(words[1]));
+                Run(Number(words[1]));
                 break;
             default:
                 throw new FormatException();
@@ -101,7 +101,7 @@ return 0;
 
 static KeyCode Key(string name) => Enum.Parse<KeyCode>(name, true);
 
-static float Seconds(string text) => float.Parse(text, CultureInfo.InvariantCulture);
+static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
 
 static void Run(float seconds)
 {
